@@ -14,4 +14,9 @@ static class Run
 	}
 
 	public static GameObject Find(string name) => GameObject.all.FirstOrDefault(g => g.name == name);
+
+	public static void Near(Vector3 expected, Vector3 actual) => Assert.True((expected - actual).magnitude < 0.01f, $"expected {expected}, got {actual}");
+
+	/// <summary>The tile at that spot.</summary>
+	public static GameObject TileAt(float x, float y, float z) => GameObject.FindGameObjectsWithTag("BOX").FirstOrDefault(g => (g.transform.position - new Vector3(x, y, z)).magnitude < 0.01f);
 }

@@ -525,7 +525,7 @@ public class Rotate : MonoBehaviour
 				this.i -= num2;
 				if (this.i < 0f)
 				{
-					num2 = this.i;
+					num2 += this.i;
 				}
 				if (q==1)
 					base.transform.parent.transform.Rotate(new Vector3((-num2 * (float)this.sign) * 1, 0f, (num2 * 2 * (float)this.sign2*0)));
@@ -567,7 +567,7 @@ public class Rotate : MonoBehaviour
 				this.i += num2;
 				if (this.i > 90f)
 				{
-					num2 = 90f - this.i;
+					num2 -= this.i - 90f;
 				}
 				if (q==1)
 				base.transform.parent.transform.Rotate(new Vector3((-num2 * (float)this.sign) * 1, 0f, num2 * 2 * (float)this.sign2*0));
