@@ -217,6 +217,12 @@ namespace UnityEngine
 				angularVelocity = angularVelocity * (7 / angularVelocity.magnitude);
 			force = torque = Vector3.zero;
 			transform.position += velocity * deltaTime;
+			// No colliders: a floor at y = 0 stands in for the ground.
+			if (transform.position.y < 0)
+			{
+				transform.position = new Vector3(transform.position.x, 0, transform.position.z);
+				velocity = new Vector3(velocity.x, 0, velocity.z);
+			}
 			if (angularVelocity.sqrMagnitude > 0)
 				transform.rotation = Quaternion.AngleAxis(angularVelocity.magnitude * deltaTime * Mathf.Rad2Deg, angularVelocity) * transform.rotation;
 		}

@@ -20,7 +20,10 @@ public class CarpetAndBallTests
 		Assert.InRange(roll.localScale.x, 0.5f, 0.99f);
 		Assert.Equal(roll.localScale.x / 2, roll.position.y, 2);
 		Hold(100);
-		Assert.InRange(farsh.speed, -0.1f, 0.2f);
+		Assert.Equal(0, farsh.speed);
+		float idle = carpet.position.z;
+		Hold(50);
+		Assert.Equal(idle, carpet.position.z);
 		Hold(60, KeyCode.LeftArrow);
 		Assert.InRange(farsh.speed, -5.11f, -5);
 	}
@@ -41,7 +44,7 @@ public class CarpetAndBallTests
 	}
 
 	[Fact]
-	public void WSendsTheFallingBallUpButNotARisingOne()
+	public void WSendsTheRestingBallUpButNotAFallingOne()
 	{
 		Scenes.Start("ball");
 		Rigidbody ball = Find("ball").rigidbody;
@@ -49,9 +52,11 @@ public class CarpetAndBallTests
 		Hold(1, KeyCode.W);
 		Hold(1);
 		Assert.True(ball.velocity.y > 0);
-		float rising = ball.velocity.y;
+		while (ball.velocity.y >= 0)
+			Hold(1);
+		float falling = ball.velocity.y;
 		Hold(1, KeyCode.W);
 		Hold(1);
-		Assert.Equal(rising - 2 * 9.81f * 0.02f, ball.velocity.y, 3);
+		Assert.Equal(falling - 2 * 9.81f * 0.02f, ball.velocity.y, 3);
 	}
 }

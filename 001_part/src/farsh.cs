@@ -38,7 +38,7 @@ public class farsh : MonoBehaviour {
 				sizeSpeed = 1;
 		}else{
 			if(Mathf.Abs(speed)<0.1f)
-				speed+= Time.deltaTime*5;
+				speed = 0;
 			else if(speed>0)
 				speed -= Time.deltaTime * 5;
 			else

@@ -11,8 +11,8 @@ public class physics : MonoBehaviour {
 
 	void Update () {
 		if(Input.GetKeyDown(KeyCode.W)){
-			// The jump force applies only while vertical velocity is below zero.
-			if(rigidbody.velocity.y<0)
+			// The jump force applies only at rest, with no vertical velocity to speak of.
+			if(Mathf.Abs(rigidbody.velocity.y)<0.01f)
 				rigidbody.AddForce(new Vector3(0,700,0));
 		}
 	}

@@ -330,8 +330,10 @@ public class Rotate : MonoBehaviour
 							}
 		
 		
-			if(poi==19)
-			return f1;
+			if(poi==19){
+				for(int jl=0;Allo.Length>jl;jl++)
+					Allo[jl].transform.parent=null;
+			return f1;}
 		
 		
 			if(t==-1)
