@@ -30,13 +30,10 @@ public class FadeInOut : MonoBehaviour
 		// Keeps alpha within 0..1, so it rests at 0 after the fade and the texture stays drawn but
 		// invisible.
 		alpha = Mathf.Clamp01(alpha);
-		var newAlpha = alpha;
 		var color = GUI.color;
-		float assignedAlpha;
-		color.a = assignedAlpha = newAlpha;
-		Color assignedColor;
-		GUI.color = assignedColor = color;
-		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), ((Texture) (fadeOutTexture)));
+		color.a = alpha;
+		GUI.color = color;
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);
 	}
 	
 	public virtual void fadeIn()

@@ -63,14 +63,11 @@ public class FirstScreen : MonoBehaviour
 				alpha = 0.001f;
 			}
 		}
-		var newAlpha = alpha;
 		var color = GUI.color;
-		float assignedAlpha;
-		color.a = assignedAlpha = newAlpha;
-		Color assignedColor;
-		GUI.color = assignedColor = color;
-		if (i == 0) GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), ((Texture) (fadeOutTexture)));
-		if (i == 1) GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), ((Texture) (mother)));
+		color.a = alpha;
+		GUI.color = color;
+		if (i == 0) GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);
+		if (i == 1) GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), mother);
 	}
 	
 	public virtual void fadeIn()
