@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -65,26 +64,26 @@ public class Rotate : MonoBehaviour
 		/// be at least 5 characters long or Substring throws.
 		/// </summary>
 		private bool collide(GameObject kashi,GameObject around){
-			Vector3 Tobash = around.transform.position-kashi.transform.position;
-			Tobash.y=0;
+			Vector3 target = around.transform.position-kashi.transform.position;
+			target.y=0;
 			// The camera position relative to the pivot decides which way the x/z offset is
 			// mirrored, with 6 units as the margin. "sign" flips the mirroring.
 			if( Camera.mainCamera.transform.position.z-6>around.transform.position.z){
 				if(sign==1){
-				Tobash=around.transform.position+new Vector3(-Tobash.z,0,-Tobash.x);
+				target=around.transform.position+new Vector3(-target.z,0,-target.x);
 			}
 			else {
-				Tobash=around.transform.position+new Vector3(Tobash.z,0,Tobash.x);
+				target=around.transform.position+new Vector3(target.z,0,target.x);
 			}	
 		}
 		
 		else if(Camera.mainCamera.transform.position.z+6<around.transform.position.z)
 		{
 			if(sign==1){
-				Tobash=around.transform.position+new Vector3(-Tobash.z,0,-Tobash.x);
+				target=around.transform.position+new Vector3(-target.z,0,-target.x);
 			}
 			else {
-				Tobash=around.transform.position+new Vector3(Tobash.z,0,Tobash.x);
+				target=around.transform.position+new Vector3(target.z,0,target.x);
 			}
 			
 			
@@ -93,10 +92,10 @@ public class Rotate : MonoBehaviour
 		else if(Camera.mainCamera.transform.position.x-6>around.transform.position.x)
 		{
 			if(sign==1){
-				Tobash=around.transform.position+new Vector3(Tobash.z,0,Tobash.x);
+				target=around.transform.position+new Vector3(target.z,0,target.x);
 			}
 			else {
-				Tobash=around.transform.position+new Vector3(-Tobash.z,0,-Tobash.x);
+				target=around.transform.position+new Vector3(-target.z,0,-target.x);
 			}
 			
 			
@@ -105,22 +104,22 @@ public class Rotate : MonoBehaviour
 			else if(Camera.mainCamera.transform.position.x+6<around.transform.position.x)
 			{
 				if(sign==1){
-					Tobash=around.transform.position+new Vector3(Tobash.z,0,Tobash.x);
+					target=around.transform.position+new Vector3(target.z,0,target.x);
 				}
 				else {
-					Tobash=around.transform.position+new Vector3(-Tobash.z,0,-Tobash.x);
+					target=around.transform.position+new Vector3(-target.z,0,-target.x);
 				}
 		
 		}
-			// Tobash holds the predicted landing point here. After the next line it holds the
+			// target holds the predicted landing point here. After the next line it holds the
 			// distance to the nearest tile there.
-			GameObject Bash=FindClosestB(Tobash);
+			GameObject closest=FindClosestBoxOrObstacle(target);
 			
-			Tobash=Bash.transform.position-Tobash;
-			Tobash.y=0;
-			print(Tobash.magnitude);
+			target=closest.transform.position-target;
+			target.y=0;
+			print(target.magnitude);
 		
-		if((Tobash).magnitude<1.5f){
+		if(target.magnitude<1.5f){
 				return true;
 			}
 		
@@ -134,15 +133,14 @@ public class Rotate : MonoBehaviour
 		
 		
 			/// <summary>
-			/// Returns the nearest BOX to p, unless an OBS object is closer still. Allo must not be
+			/// Returns the nearest BOX to position, unless an OBS object is closer still. Allo must not be
 			/// empty, or Allo[0] throws.
 			/// </summary>
-			private GameObject FindClosestB( Vector3 p){
+			private GameObject FindClosestBoxOrObstacle( Vector3 position){
 			var Allo = GameObject.FindGameObjectsWithTag("BOX");
 			
-			 float dist = Mathf.Infinity;;
+			 float dist = Mathf.Infinity;
             
-            Vector3 position = new Vector3(p.x,p.y,p.z);
          int t=0;
             
                 for(int k=0;Allo.Length>k;k++){
@@ -153,10 +151,10 @@ public class Rotate : MonoBehaviour
 					 t=k;
 				}
 			}
-		GameObject tmp=Allo[t];
+		GameObject closestBox=Allo[t];
 			
 			
-			bool t1=false;
+			bool obstacleCloser=false;
 			Allo= GameObject.FindGameObjectsWithTag("OBS");
 			for(int k=0;Allo.Length>k;k++){
               Vector3 diff=Allo[k].transform.position-position;
@@ -166,11 +164,11 @@ public class Rotate : MonoBehaviour
 				if(curDist<dist){
 					dist=curDist;
 					t=k;
-					t1=true;
+					obstacleCloser=true;
 				}
 			}
-		if(t1==false)
-			return tmp;
+		if(obstacleCloser==false)
+			return closestBox;
 			return Allo[t];
 	}
 		
@@ -233,11 +231,11 @@ public class Rotate : MonoBehaviour
 	
 		
 		
-		int poi=0;
+		int carried=0;
 		
 		for(int j=0;Allo.Length>j;j++){
 			
-			bool flaga=false;
+			bool parented=false;
 			
 			
 			if(j!=t){
@@ -251,8 +249,8 @@ public class Rotate : MonoBehaviour
 							
 						Allo[j].transform.parent=Allo[t].transform;
 						
-						poi=poi+1;
-						flaga=true;
+						carried=carried+1;
+						parented=true;
 							if(this.collide(Allo[j],Allo[t])){
 								for(int ji=0;Allo.Length>ji;ji++)
 							{
@@ -268,7 +266,7 @@ public class Rotate : MonoBehaviour
 						}
 				
 				
-				if (flaga==false)
+				if (parented==false)
 				{
 				if(Allo[j].transform.position.x - 0.9f<maxx )
 					if(Allo[j].transform.position.x -0.9f>minx )
@@ -277,7 +275,7 @@ public class Rotate : MonoBehaviour
 						{
 							Allo[j].transform.parent=Allo[t].transform;
 						
-						poi=poi+1;
+						carried=carried+1;
 					
 							if(this.collide(Allo[j],Allo[t])){
 								for(int ji=0;Allo.Length>ji;ji++)
@@ -298,17 +296,17 @@ public class Rotate : MonoBehaviour
 	
 		// iKoli records how many tiles are carried. The value 0 tells Update to roll around a
 		// temporary pivot.
-		iKoli = poi;
+		iKoli = carried;
 		
 		// On a "kashir" or "sabi" pivot, carried tiles are allowed. A "sabi" pivot that carries
 		// tiles switches to kashiMaterial once the roll ends. Both names must be long enough for
 		// Substring.
 		if(Allo[t].renderer.material.name.Substring(0,6)=="kashir" || Allo[t].renderer.material.name.Substring(0,4)=="sabi")
 		{
-			if(poi>0 && Allo[t].renderer.material.name.Substring(0,4)=="sabi")
+			if(carried>0 && Allo[t].renderer.material.name.Substring(0,4)=="sabi")
 				this.ChangeColor=true;
 		}
-		else if (poi==0)
+		else if (carried==0)
 			return Allo[t];
 		
 		else {
@@ -330,7 +328,7 @@ public class Rotate : MonoBehaviour
 							}
 		
 		
-			if(poi==19){
+			if(carried==19){
 				for(int jl=0;Allo.Length>jl;jl++)
 					Allo[jl].transform.parent=null;
 			return f1;}
@@ -367,12 +365,12 @@ public class Rotate : MonoBehaviour
 	/// <summary>
 	/// Only direct children are detached, so nested tiles keep their own hierarchy.
 	/// </summary>
-	private void unchild(Transform GO)
+	private void unchild(Transform parent)
 	{
-		Transform[] componentsInChildren = GO.GetComponentsInChildren<Transform>();
+		Transform[] componentsInChildren = parent.GetComponentsInChildren<Transform>();
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
-			if (componentsInChildren[i].parent == GO)
+			if (componentsInChildren[i].parent == parent)
 			{
 				componentsInChildren[i].parent = null;
 			}
@@ -498,11 +496,11 @@ public class Rotate : MonoBehaviour
 						{
 							// With nothing carried, the block rolls around a new empty object. Its
 							// x scale of 2.35 marks it for destruction after the roll.
-							var zero = new GameObject();
-							zero.transform.position=trans.position;
-							zero.transform.rotation=trans.rotation;
-							zero.transform.localScale=new Vector3(2.35f,1,1);
-							base.transform.parent=zero.transform;
+							var tempPivot = new GameObject();
+							tempPivot.transform.position=trans.position;
+							tempPivot.transform.rotation=trans.rotation;
+							tempPivot.transform.localScale=new Vector3(2.35f,1,1);
+							base.transform.parent=tempPivot.transform;
 							this.q = -this.q;
 						}
 						else
@@ -521,18 +519,18 @@ public class Rotate : MonoBehaviour
 		{
 			// The roll runs at 120 degrees per second. The final step is clamped so the total
 			// comes to exactly 90.
-			float num2 = Time.deltaTime * 120f;
+			float step = Time.deltaTime * 120f;
 			if (this.i > 0f)
 			{
-				this.i -= num2;
+				this.i -= step;
 				if (this.i < 0f)
 				{
-					num2 += this.i;
+					step += this.i;
 				}
 				if (q==1)
-					base.transform.parent.transform.Rotate(new Vector3((-num2 * (float)this.sign) * 1, 0f, (num2 * 2 * (float)this.sign2*0)));
+					base.transform.parent.transform.Rotate(new Vector3((-step * this.sign) * 1, 0f, (step * 2 * this.sign2*0)));
 				else
-					base.transform.parent.transform.Rotate(new Vector3((-num2 * (float)this.sign) * 1, 0f, (num2 * 2 * (float)this.sign2*0)));
+					base.transform.parent.transform.Rotate(new Vector3((-step * this.sign) * 1, 0f, (step * 2 * this.sign2*0)));
 			}
 			else
 			{
@@ -553,7 +551,7 @@ public class Rotate : MonoBehaviour
 					// Only a temporary pivot has an x scale of exactly 2.35, so tiles are never
 					// destroyed here.
 					if (parent.localScale.x == 2.35f)
-					UnityEngine.Object.Destroy(parent.gameObject);
+					Destroy(parent.gameObject);
 				
 					
 				}
@@ -563,18 +561,18 @@ public class Rotate : MonoBehaviour
 		}
 		else
 		{
-			float num2 = Time.deltaTime * 120f;
+			float step = Time.deltaTime * 120f;
 			if (this.i < 90f)
 			{
-				this.i += num2;
+				this.i += step;
 				if (this.i > 90f)
 				{
-					num2 -= this.i - 90f;
+					step -= this.i - 90f;
 				}
 				if (q==1)
-				base.transform.parent.transform.Rotate(new Vector3((-num2 * (float)this.sign) * 1, 0f, num2 * 2 * (float)this.sign2*0));
+				base.transform.parent.transform.Rotate(new Vector3((-step * this.sign) * 1, 0f, step * 2 * this.sign2*0));
 				else
-				base.transform.parent.transform.Rotate(new Vector3((-num2 * (float)this.sign) * 1, 0f, (num2 * 2 * (float)this.sign2*0)));
+				base.transform.parent.transform.Rotate(new Vector3((-step * this.sign) * 1, 0f, (step * 2 * this.sign2*0)));
 			}
 			else
 			{
@@ -583,7 +581,7 @@ public class Rotate : MonoBehaviour
 					if(this.ChangeColor){
 						this.ChangeColor=false;
 						base.transform.parent.renderer.material=this.kashiMaterial;}
-					Transform parent2 = base.transform.parent;
+					Transform parent = base.transform.parent;
 					base.transform.parent.transform.position -= new Vector3(0f, -0.01f, 0f);
 					this.CheckAll();
 					base.transform.parent.transform.eulerAngles = this.roundAngle(base.transform.parent.transform.eulerAngles,true);
@@ -591,8 +589,8 @@ public class Rotate : MonoBehaviour
 					this.unchild(base.transform.parent);
 					
 					
-					if (parent2.localScale.x == 2.35f)
-					UnityEngine.Object.Destroy(parent2.gameObject);
+					if (parent.localScale.x == 2.35f)
+					Destroy(parent.gameObject);
 					
 					
 				}
