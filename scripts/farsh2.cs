@@ -16,7 +16,7 @@ public class farsh2 : MonoBehaviour {
 	bool open = false;
 	bool openn = false;
 
-	float off2;
+	float lastOffset;
 
 	float size = 8;
 	float offset = 1;
@@ -49,38 +49,38 @@ public class farsh2 : MonoBehaviour {
 	/// when that box is within squared distance 3 of l (about 1.73 units) or 2 of r (about 1.41).
 	/// Returns false when no boxes exist.
 	/// </summary>
-	bool canGo(bool LeftorRight){
+	bool canGo(bool left){
 		GameObject[] boxes = GameObject.FindGameObjectsWithTag("BOX");
 		float distance = Mathf.Infinity;
 
 		Vector3 position = new Vector3(0,0,0);
-		if(LeftorRight)
+		if(left)
 			position = l.transform.position;
 		else
 			position = r.transform.position;
 
 
-		int currentGameObject = -1;
+		int closest = -1;
 
 		for(int i = 0 ;i<boxes.Length;i++){
 			Vector3 diff = boxes[i].transform.position - position;
 			float curDistance = diff.sqrMagnitude;
 			if(curDistance<distance){
 				distance = curDistance;
-				currentGameObject = i;
+				closest = i;
 			}
 		}
 
-		if(currentGameObject==-1)
+		if(closest==-1)
 			return false;
-		if(LeftorRight){
-			Vector3 dr = l.transform.position - boxes[currentGameObject].transform.position;
+		if(left){
+			Vector3 dr = l.transform.position - boxes[closest].transform.position;
 			if(dr.sqrMagnitude>3){
 				return false;
 			}
 			return true;
 		}
-		if((r.transform.position - boxes[currentGameObject].transform.position).sqrMagnitude>2){
+		if((r.transform.position - boxes[closest].transform.position).sqrMagnitude>2){
 			return false; 
 		}
 		return true;
@@ -90,7 +90,7 @@ public class farsh2 : MonoBehaviour {
 	void Update () {
 		// Keeps the offset from before this frame so the sign check after input can see offset
 		// crossing zero.
-		off2 = offset;
+		lastOffset = offset;
 		rotJahat = 0;
 
 
@@ -234,11 +234,11 @@ public class farsh2 : MonoBehaviour {
 				}
 			}
 		}
-		// Mathf.Sign(0) is 1, so only a move below zero counts. For example, off2 0.02 and offset
-		// -0.01 snaps offset to 0 and sets openn.
-		if(Mathf.Sign(offset)!= Mathf.Sign(off2)){
+		// Mathf.Sign(0) is 1, so only a move below zero counts. For example, lastOffset 0.02 and
+		// offset -0.01 snaps offset to 0 and sets openn.
+		if(Mathf.Sign(offset)!= Mathf.Sign(lastOffset)){
 			open = true;
-			if(off2!=0){
+			if(lastOffset!=0){
 				offset = 0;
 				openn = true;
 				renderer.material.mainTextureScale = new Vector2(1,1);
@@ -250,15 +250,15 @@ public class farsh2 : MonoBehaviour {
 
 
 		// Only one of CL and CR gets the offset as scale; the other is scaled to zero.
-		float off = offset;
+		float crScale = offset;
 		if(jahat == -1)
-			off = 0;
-		float off1 = offset;
+			crScale = 0;
+		float clScale = offset;
 		if(jahat == 1)
-			off1 = 0;
+			clScale = 0;
 
-		CL.transform.localScale = new Vector3(off1,1,off1);
-		CR.transform.localScale = new Vector3(off,1,off);
+		CL.transform.localScale = new Vector3(clScale,1,clScale);
+		CR.transform.localScale = new Vector3(crScale,1,crScale);
 		// Equals 0.2 × offset, for example 0.1 at offset 0.5.
 		CL.renderer.material.mainTextureScale = new Vector2(0.2f-((1-offset)*0.2f),1);
 		CR.renderer.material.mainTextureScale = new Vector2(0.2f-((1-offset)*0.2f),1);
