@@ -17,13 +17,13 @@ public class Load1 : MonoBehaviour {
 	{
 		if (File.Exists ("save.txt")){
 			StreamReader r = new StreamReader ("save.txt");
-			string k = r.ReadLine ();
+			string line = r.ReadLine ();
 			// ToInt16 throws on a non-numeric line and returns 0 on a null one, so an empty file
 			// loads scene 0.
-			int KK = System.Convert.ToInt16 (k);
+			int level = System.Convert.ToInt16 (line);
 			r.Close ();
 			
-			Application.LoadLevel(KK);
+			Application.LoadLevel(level);
 			
 		}
 		else

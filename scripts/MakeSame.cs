@@ -35,10 +35,10 @@ public class MakeSame : MonoBehaviour {
 	}
 	
 	void Update () {
-		Vector3 r=goal.transform.position-this.transform.position;
+		Vector3 toGoal=goal.transform.position-this.transform.position;
 		// The flag makes fadeOut and the timer start only once, even while the block stays within
 		// 1.5 of the goal.
-		if((r).magnitude<1.5f && !gotonextlevel){
+		if(toGoal.magnitude<1.5f && !gotonextlevel){
 			Camera.mainCamera.SendMessage("fadeOut");
 			gotonextlevelT=Time.timeSinceLevelLoad;
 			gotonextlevel=true;
